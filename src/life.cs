@@ -113,7 +113,7 @@ public class GameOfLife : Window, IDisposable
         Title = "Conway's Game of Life";
         Width = width;
         Height = heigth;
-        Content = _grid;
+        Content = new Grid() { Children = { _grid, _button } };
     }
 
     private void GameOfLife_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
