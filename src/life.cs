@@ -108,11 +108,11 @@ public class GameOfLife : Window, IDisposable
         };
     }
 
-    private void InitializeComponent(double width = 300, double heigth = 150)
+    private void InitializeComponent(double width = 300, double height = 150)
     {
         Title = "Conway's Game of Life";
         Width = width;
-        Height = heigth;
+        Height = height;
         Content = new Grid() { Children = { _grid, _button } };
     }
 
