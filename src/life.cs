@@ -160,7 +160,7 @@ public class GameOfLife : Window, IDisposable
         }
     }
 
-    public void OnTimedEvent(Object? myobject, EventArgs? myeventargs)
+    public void OnTimedEvent(Object? sender, EventArgs? e)
     {
         if (_simulate)
         {
