@@ -183,10 +183,9 @@ public class GameOfLife : Window, IDisposable
         var rows = Args.Length > 1 ? Int32.Parse(Args[1]) : 20;
         var cellSize = Args.Length > 2 ? Int32.Parse(Args[2]) : 10;
         var w = new GameOfLife(cols, rows, cellSize);
-        var t = w._timer;
         // OnTimedEvent is attached here, not in the constructor, so a GameOfLife built elsewhere
         // never steps unless its timer is wired the same way.
-        t.Tick += w.OnTimedEvent;
+        w._timer.Tick += w.OnTimedEvent;
         w.Show();
         var app = new LifeApplication();
         Console.WriteLine($"Now playing: {name}");
